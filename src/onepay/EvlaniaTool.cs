@@ -1,0 +1,45 @@
+using System;
+using System.Text;
+using System.Net;
+using System.IO;
+
+namespace onepay
+{
+    class EvlaniaTool
+    {
+        private string text_top = "付一下 桌面版 V1.0.3";
+        public string SetText
+        {
+            get { return text_top; }
+        }
+        public string Post(string function, string reqbody, string thusertoken = null)
+        {
+            string ReqTime = DateTime.Now.ToString("yyyyMMddhhmmss");
+            string sec = HttpPost("http://api.alnoro.com/?", "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
+
+
+            return sec;
+
+
+            
+        }
+
+        public  string HttpPost(string url, string strPostdata, string strEncoding = "utf-8")
+        {
+            Encoding encoding = Encoding.UTF8;
+            byte[] postData = encoding.GetBytes(strPostdata);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = "post";
+            request.Accept = "text/html, application/xhtml+xml, */*";
+            request.ContentType = "application/x-www-form-urlencoded";
+            request.ContentLength = postData.Length;
+            Stream outstream = request.GetRequestStream();
+            outstream.Write(postData, 0, postData.Length);
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
+            {
+                return sr.ReadToEnd();
+            }
+        }
+    }
+}
