@@ -15,7 +15,7 @@ namespace onepay
         public string Post(string function, string reqbody, string thusertoken = null)
         {
             string ReqTime = DateTime.Now.ToString("yyyyMMddhhmmss");
-            string sec = HttpPost("http://api.alnoro.com/?", "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
+            string sec = HttpPost(System.Configuration.ConfigurationManager.AppSettings["ApiUrl"], "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
 
 
             return sec;

@@ -251,7 +251,7 @@ namespace onepay
                     this.print_three.Text = threeouttradeno;
                     // Downloads the order QR code synchronously on the UI thread, so the window
                     // waits until the download finishes.
-                    Image img_yizhi = Image.FromStream(WebRequest.Create("http://www.payservice.example/?_path=fdz/orderqrcode/qrcode&_dir=wxfdz&orderid=" + orderid).GetResponse().GetResponseStream());
+                    Image img_yizhi = Image.FromStream(WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["QrcodeUrl"] + orderid).GetResponse().GetResponseStream());
                     this.pictureQc.Image = img_yizhi;
                     PrintDocument pd = new PrintDocument();
                     string deDefaultPrinter = pd.PrinterSettings.PrinterName;

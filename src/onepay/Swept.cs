@@ -303,7 +303,15 @@ namespace onepay
 
 		private void Help_Item_Click(object sender, EventArgs e)
 		{
-			Process.Start("http://www.cashdesk.example/?_path=help");
+			try
+			{
+				Process.Start("http://www.cashdesk.example/?_path=help");
+			}
+			catch (System.ComponentModel.Win32Exception)
+			{
+				// Mono does not hand an address to the desktop opener by itself.
+				Process.Start("xdg-open", "http://www.cashdesk.example/?_path=help");
+			}
 		}
 
 		private void getindex()
@@ -486,6 +494,7 @@ namespace onepay
 			inputTextBox.Name = "inputTextBox";
 			inputTextBox.Size = new System.Drawing.Size(367, 38);
 			inputTextBox.TabIndex = 0;
+			inputTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(inputTextBox_KeyPress);
 			panel1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
 			panel1.Controls.Add(keyenter);
 			panel1.Controls.Add(keydel);

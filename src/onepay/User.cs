@@ -5,7 +5,7 @@ namespace onepay
 {
     class User
     {
-        private void SaveConfigInfo(string username, string pass)
+        public void SaveConfigInfo(string username, string pass)
         {
             DataSet dataSet = new DataSet();
             DataTable dataTable = new DataTable();
