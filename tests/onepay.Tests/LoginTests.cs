@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace onepay.Tests
+{
+    public class LoginTests
+    {
+        [Fact]
+        public void Login_opens_the_cashier_window_and_refuses_an_empty_field_or_a_wrong_password()
+        {
+            Swept swept = null;
+            string filled = null;
+            var shown = Ui.Run(() =>
+            {
+                Login login = new Login();
+                Ui.Get<TextBox>(login, "txt_username").Text = "cashier";
+                Ui.Call(login, "Btn_login_Click", null, null);
+                Ui.Get<TextBox>(login, "txt_password").Text = "654321";
+                Ui.Call(login, "Btn_login_Click", null, null);
+                Assert.Empty(Application.OpenForms.OfType<Swept>());
+
+                Ui.Get<TextBox>(login, "txt_password").Text = "123456";
+                Ui.Call(login, "Btn_login_Click", null, null);
+                swept = Application.OpenForms.OfType<Swept>().Single();
+                swept.Dispose();
+
+                Login next = new Login();
+                Ui.Call(next, "Login_Load", null, null);
+                filled = Ui.Get<TextBox>(next, "txt_username").Text + "/" + Ui.Get<TextBox>(next, "txt_password").Text;
+                login.Dispose();
+                next.Dispose();
+            });
+            Assert.Equal(new[] { "用户名或密码不能为空", "用户名或密码错误" }, shown);
+            Assert.Equal("67", swept.rid);
+            Assert.NotEmpty(swept.thusertoken);
+            Assert.Equal("1001", swept.cashierid);
+            Assert.Equal("cashier/123456", filled);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace onepay.Tests
+{
+    public class ScanTests
+    {
+        /// <summary>
+        /// Scans the code and presses Enter, then lets five ticks of the 1 s timer pass.
+        /// </summary>
+        public static Scan Pay(Scan scan, string code)
+        {
+            scan.SendEvent += s => { };
+            Ui.Get<TextBox>(scan, "Getcode").Text = code;
+            Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
+            for (int i = 0; i < 5 && !scan.IsDisposed; i++)
+            {
+                Ui.Call(scan, "Timer1_Tick", null, null);
+            }
+            return scan;
+        }
+
+        private static string Text(Scan scan, string label)
+        {
+            return Ui.Get<Label>(scan, label).Text;
+        }
+
+        [Fact]
+        public void A_payment_is_polled_to_paid_fills_the_receipt_raises_SendEvent_and_closes()
+        {
+            string sent = null;
+            Image qrcode = null;
+            Ui.Run(() =>
+            {
+                Scan scan = new Scan(Ui.CashierToken(), "12.5", "1001");
+                // Raised before the dialog closes, while the receipt is still whole.
+                scan.SendEvent += s =>
+                {
+                    sent = s;
+                    qrcode = Ui.Get<PictureBox>(scan, "pictureQc").Image;
+                };
+                Pay(scan, Ui.NewCode());
+                Assert.True(scan.IsDisposed);
+                Assert.Equal("支付方式：微信支付", Text(scan, "print_type"));
+                Assert.Equal("代金券抵扣：0元", Text(scan, "print_djq"));
+                Assert.Equal("收款：12.5元", Text(scan, "print_total"));
+                Assert.Equal("示例便利店", Text(scan, "print_unitname"));
+                Assert.Equal("欢迎光临", Text(scan, "print_busr"));
+                Assert.Equal(Ui.Get<ArrayList>(scan, "queryParaList")[2], Text(scan, "print_three"));
+                Assert.True(DateTime.Now - DateTime.Parse(Text(scan, "print_pytime")) < TimeSpan.FromMinutes(1));
+                Assert.Equal("微信", Scan.printtype);
+            });
+            Assert.Equal("", sent);
+            Assert.Equal(145, qrcode.Width);
+        }
+
+        [Fact]
+        public void An_empty_a_wrong_or_a_reused_code_gives_its_message_and_leaves_the_box_ready()
+        {
+            var shown = Ui.Run(() =>
+            {
+                string token = Ui.CashierToken();
+                string code = Ui.NewCode();
+                Pay(new Scan(token, "3", "1001"), code);
+                foreach (string scanned in new[] { "", "12345", code })
+                {
+                    Scan scan = Pay(new Scan(token, "3", "1001"), scanned);
+                    TextBox box = Ui.Get<TextBox>(scan, "Getcode");
+                    Assert.True(box.Enabled);
+                    Assert.Equal("", box.Text);
+                    Assert.False(scan.IsDisposed);
+                    scan.Show();
+                    Ui.Call(scan, "Btn_cancel_Click", null, null);
+                    Assert.False(scan.Visible);
+                    scan.Dispose();
+                }
+            });
+            Assert.Equal(new[] { "请扫码二维码或者输入付款码", "请扫码正确二维码或者输入正确付款码", "付款失败或已取消付款,请重新扫码" }, shown);
+        }
+    }
+}
