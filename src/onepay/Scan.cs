@@ -362,8 +362,9 @@ namespace onepay
 
         private void Btn_cancel_Click(object sender, EventArgs e)
         {
-            // Only hides the window. The form is not closed or disposed here.
+            // Hides the window and ends the dialog. The form is not disposed here.
             this.Visible = false;//重新扫码
+            this.DialogResult = DialogResult.Cancel;
         }
 
         private void InitializeComponent()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +59,26 @@ namespace onepay.Tests
         }
 
         [Fact]
+        public void Rescan_hides_the_dialog_and_gives_the_cashier_window_back()
+        {
+            var shown = Ui.Run(() =>
+            {
+                Swept swept = new Swept("", "67");
+                swept.Show();
+                Ui.Get<TextBox>(swept, "inputTextBox").Text = "3";
+                Timer rescan = new Timer { Interval = 30 };
+                rescan.Tick += (s, e) => Application.OpenForms.OfType<Scan>().ToList().ForEach(scan => Ui.Call(scan, "Btn_cancel_Click", null, null));
+                rescan.Start();
+                Ui.Call(swept, "keyenter_Click", null, null);
+                rescan.Dispose();
+                Assert.True(swept.Enabled);
+                swept.Dispose();
+            });
+            // Only the cashier window's own exit question, when the test closes it.
+            Assert.Equal(new[] { "是否确认退出程序？" }, shown);
+        }
+
+        [Fact]
         public void An_empty_a_wrong_or_a_reused_code_gives_its_message_and_leaves_the_box_ready()
         {
             var shown = Ui.Run(() =>
@@ -72,9 +93,6 @@ namespace onepay.Tests
                     Assert.True(box.Enabled);
                     Assert.Equal("", box.Text);
                     Assert.False(scan.IsDisposed);
-                    scan.Show();
-                    Ui.Call(scan, "Btn_cancel_Click", null, null);
-                    Assert.False(scan.Visible);
                     scan.Dispose();
                 }
             });
