@@ -37,5 +37,22 @@ namespace onepay.Tests
             Assert.Equal("1001", swept.cashierid);
             Assert.Equal("cashier/123456", filled);
         }
+
+        [Fact]
+        public void Without_the_platform_login_and_scan_ask_to_check_the_network()
+        {
+            var shown = Ui.Offline(() =>
+            {
+                Login login = new Login();
+                Ui.Get<TextBox>(login, "txt_username").Text = "cashier";
+                Ui.Get<TextBox>(login, "txt_password").Text = "123456";
+                Ui.Call(login, "Btn_login_Click", null, null);
+                login.Dispose();
+                Scan scan = ScanTests.Pay(new Scan("", "3", "1001"), Ui.NewCode());
+                Assert.Equal("请检查网络状态", Ui.Get<Label>(scan, "label2").Text);
+                scan.Dispose();
+            });
+            Assert.Equal(new[] { "请检查网络状态", "请检查网络状态" }, shown);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -56,6 +57,25 @@ namespace onepay.Tests
             });
             Assert.Equal("", sent);
             Assert.Equal(145, qrcode.Width);
+        }
+
+        [Fact]
+        public void The_printed_page_is_the_receipt_panel_at_the_origin()
+        {
+            Ui.Run(() =>
+            {
+                Scan scan = new Scan("", "3", "1001");
+                Size panel = Ui.Get<Panel>(scan, "Panel_note").Size;
+                using (Bitmap page = new Bitmap(panel.Width + 10, panel.Height + 10))
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    Rectangle area = new Rectangle(Point.Empty, page.Size);
+                    Ui.Call(scan, "PrintDocument1_PrintPage", null, new PrintPageEventArgs(g, area, area, new PageSettings()));
+                    Assert.Equal(Color.White.ToArgb(), page.GetPixel(panel.Width - 1, panel.Height - 1).ToArgb());
+                    Assert.Equal(0, page.GetPixel(panel.Width + 5, panel.Height + 5).A);
+                }
+                scan.Dispose();
+            });
         }
 
         [Fact]

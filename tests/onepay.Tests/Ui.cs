@@ -18,7 +18,7 @@ namespace onepay.Tests
     /// </summary>
     static class Ui
     {
-        private static readonly PayServer.Server server = StartServer();
+        private static PayServer.Server server = StartServer();
 
         private static PayServer.Server StartServer()
         {
@@ -65,6 +65,22 @@ namespace onepay.Tests
                 throw new Exception("on the UI thread", error);
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Runs the body with the platform unreachable, then starts it anew (its state is lost).
+        /// </summary>
+        public static List<string> Offline(Action body)
+        {
+            server.Stop();
+            try
+            {
+                return Run(body);
+            }
+            finally
+            {
+                server = StartServer();
+            }
         }
 
         public static T Get<T>(object target, string name)
