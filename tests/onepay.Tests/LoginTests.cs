@@ -48,7 +48,9 @@ namespace onepay.Tests
                 Ui.Get<TextBox>(login, "txt_password").Text = "123456";
                 Ui.Call(login, "Btn_login_Click", null, null);
                 login.Dispose();
-                Scan scan = ScanTests.Pay(new Scan("", "3", "1001"), Ui.NewCode());
+                Scan scan = new Scan("", "3", "1001");
+                Ui.Get<TextBox>(scan, "Getcode").Text = Ui.NewCode();
+                Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal("请检查网络状态", Ui.Get<Label>(scan, "label2").Text);
                 scan.Dispose();
             });

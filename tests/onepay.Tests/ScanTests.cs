@@ -11,14 +11,15 @@ namespace onepay.Tests
     public class ScanTests
     {
         /// <summary>
-        /// Scans the code and presses Enter, then lets five ticks of the 1 s timer pass.
+        /// Scans the code and presses Enter, then lets the 1 s timer tick while it runs, five times
+        /// at the most.
         /// </summary>
         public static Scan Pay(Scan scan, string code)
         {
             scan.SendEvent += s => { };
             Ui.Get<TextBox>(scan, "Getcode").Text = code;
             Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
-            for (int i = 0; i < 5 && !scan.IsDisposed; i++)
+            for (int i = 0; i < 5 && Ui.Get<Timer>(scan, "Timer1").Enabled; i++)
             {
                 Ui.Call(scan, "Timer1_Tick", null, null);
             }
