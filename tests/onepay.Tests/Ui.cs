@@ -31,7 +31,7 @@ namespace onepay.Tests
 
         public static List<string> Run(Action body, params DialogResult[] answers)
         {
-            GC.KeepAlive(server);
+            GC.KeepAlive(server); // starts the stand-in platform on first use
             Queue<DialogResult> answer = new Queue<DialogResult>(answers);
             List<string> shown = new List<string>();
             Exception error = null;
