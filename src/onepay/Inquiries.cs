@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace onepay
@@ -89,16 +88,6 @@ namespace onepay
             workbook.SaveCopyAs(file);
             excel.Quit();
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        private IContainer components = null;
 
         private void InitializeComponent()
         {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -85,16 +84,6 @@ namespace onepay
                 Application.Exit();
             }
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        private IContainer components = null;
 
         private void InitializeComponent()
         {
