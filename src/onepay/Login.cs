@@ -4,6 +4,8 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace onepay
@@ -32,7 +34,14 @@ namespace onepay
                 DataSet dataSet = new DataSet();
                 dataSet.ReadXml("config.xml");
                 txt_username.Text = dataSet.Tables[0].Rows[0]["UserName"].ToString();
-                txt_password.Text = dataSet.Tables[0].Rows[0]["Password"].ToString();
+                try
+                {
+                    txt_password.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(dataSet.Tables[0].Rows[0]["Password"].ToString()), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+                {
+                    // 旧版以明文保存的密码不再读取，需重新输入
+                }
             }
         }
         /// <summary>

@@ -1,4 +1,7 @@
+using System;
 using System.Data;
+using System.Security.Cryptography;
+using System.Text;
 
 
 namespace onepay
@@ -14,7 +17,8 @@ namespace onepay
             dataSet.Tables.Add(dataTable);
             DataRow dataRow = dataSet.Tables[0].NewRow();
             dataRow["UserName"] = username;
-            dataRow["Password"] = pass;
+            // Kept encrypted for the Windows user (DPAPI); Login reads it back the same way.
+            dataRow["Password"] = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pass), null, DataProtectionScope.CurrentUser));
             dataSet.Tables[0].Rows.Add(dataRow);
             dataSet.WriteXml("config.xml");
         }

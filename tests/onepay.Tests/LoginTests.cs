@@ -24,6 +24,7 @@ namespace onepay.Tests
                 Ui.Call(login, "Btn_login_Click", null, null);
                 swept = Application.OpenForms.OfType<Swept>().Single();
                 swept.Dispose();
+                Assert.DoesNotContain("123456", System.IO.File.ReadAllText("config.xml"));
 
                 Login next = new Login();
                 Ui.Call(next, "Login_Load", null, null);
