@@ -142,15 +142,25 @@ namespace onepay
                                 //查询
                                 Query(queryParaList);
                             }
+                            else
+                            {
+                                MessageBox.Show(jo["msg"].ToString());
+                                Getcode.Enabled = true;
+                                Getcode.Text = "";
+                                Getcode.Focus();
+                            }
                         }
                     }
                     catch
                     {
                         // Any exception in the try block is reported as a network problem,
-                        // including JSON errors and errors from the first Query call. Later Query
-                        // calls from Timer1_Tick are outside this handler.
+                        // including JSON errors and errors from the first Query call, and the box
+                        // takes a new code. Timer1_Tick handles those of later Query calls.
                         MessageBox.Show("请检查网络状态");
                         label2.Text = "请检查网络状态";
+                        Getcode.Enabled = true;
+                        Getcode.Text = "";
+                        Getcode.Focus();
                     }
                 }
             }
@@ -288,7 +298,17 @@ namespace onepay
                 // Stopped before querying so no tick can start a second query while this one is
                 // running.
                 Timer1.Stop();
-                Query(queryParaList);
+                try
+                {
+                    Query(queryParaList);
+                }
+                catch
+                {
+                    // A failed query leaves the order pending: polling goes on.
+                    label2.Text = "请检查网络状态";
+                    count = 0;
+                    Timer1.Start();
+                }
             }
         }
         /// <summary>
@@ -320,10 +340,12 @@ namespace onepay
             g.Clear(Color.Transparent);
 
             // The bitmap is the panel's size, 164 x 520. It is drawn unscaled at the page origin.
-            Bitmap bit = new Bitmap(this.Panel_note.Width, this.Panel_note.Height);//绘制区域 
-            this.Panel_note.DrawToBitmap(bit, new Rectangle(0, 0, bit.Width, bit.Height));
+            using (Bitmap bit = new Bitmap(this.Panel_note.Width, this.Panel_note.Height))//绘制区域 
+            {
+                this.Panel_note.DrawToBitmap(bit, new Rectangle(0, 0, bit.Width, bit.Height));
 
-            g.DrawImage(bit, 0, 0);
+                g.DrawImage(bit, 0, 0);
+            }
         }
         /// <summary>
         /// 语音播报
@@ -362,7 +384,8 @@ namespace onepay
 
         private void Btn_cancel_Click(object sender, EventArgs e)
         {
-            // Hides the window and ends the dialog. The form is not disposed here.
+            // Stops polling, hides the window and ends the dialog. The owner disposes the form.
+            Timer1.Stop();
             this.Visible = false;//重新扫码
             this.DialogResult = DialogResult.Cancel;
         }

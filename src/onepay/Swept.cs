@@ -345,7 +345,14 @@ namespace onepay
 			count++;
 			if (count == 2)
 			{
-				getcast();
+				try
+				{
+					getcast();
+				}
+				catch
+				{
+					// A failed poll is left for the next one; the notice stays unmarked.
+				}
 				count = 0;
 			}
 		}

@@ -53,7 +53,18 @@ namespace onepay.Tests
                 Ui.Get<TextBox>(scan, "Getcode").Text = Ui.NewCode();
                 Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal("请检查网络状态", Ui.Get<Label>(scan, "label2").Text);
+                Assert.True(Ui.Get<TextBox>(scan, "Getcode").Enabled);
+                // A query that fails while polling keeps the polling going.
+                Ui.Get<System.Collections.ArrayList>(scan, "queryParaList").AddRange(new[] { "M0001", "1", "2", "示例便利店" });
+                Scan.count = 4;
+                Ui.Call(scan, "Timer1_Tick", null, null);
+                Assert.True(Ui.Get<Timer>(scan, "Timer1").Enabled);
                 scan.Dispose();
+                // So does a failed notice poll of the cashier window.
+                Swept swept = new Swept("", "67");
+                Swept.count = 1;
+                Ui.Call(swept, "timer1_Tick", null, null);
+                swept.Dispose();
             });
             Assert.Equal(new[] { "请检查网络状态", "请检查网络状态" }, shown);
         }

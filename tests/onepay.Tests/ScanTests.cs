@@ -82,21 +82,30 @@ namespace onepay.Tests
         [Fact]
         public void Rescan_hides_the_dialog_and_gives_the_cashier_window_back()
         {
+            bool polling = true;
             var shown = Ui.Run(() =>
             {
-                Swept swept = new Swept("", "67");
+                Swept swept = new Swept(Ui.CashierToken(), "67");
                 swept.Show();
                 Ui.Get<TextBox>(swept, "inputTextBox").Text = "3";
                 Timer rescan = new Timer { Interval = 30 };
-                rescan.Tick += (s, e) => Application.OpenForms.OfType<Scan>().ToList().ForEach(scan => Ui.Call(scan, "Btn_cancel_Click", null, null));
+                rescan.Tick += (s, e) => Application.OpenForms.OfType<Scan>().ToList().ForEach(scan =>
+                {
+                    rescan.Stop();
+                    Ui.Get<TextBox>(scan, "Getcode").Text = Ui.NewCode();
+                    Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
+                    Ui.Call(scan, "Btn_cancel_Click", null, null);
+                    polling = Ui.Get<Timer>(scan, "Timer1").Enabled;
+                });
                 rescan.Start();
+                Application.DoEvents(); // lets the test's own answering timer tick first
                 Ui.Call(swept, "keyenter_Click", null, null);
                 rescan.Dispose();
                 Assert.True(swept.Enabled);
                 swept.Dispose();
             });
-            // Only the cashier window's own exit question, when the test closes it.
-            Assert.Equal(new[] { "是否确认退出程序？" }, shown);
+            Assert.Empty(shown);
+            Assert.False(polling);
         }
 
         [Fact]
@@ -116,8 +125,12 @@ namespace onepay.Tests
                     Assert.False(scan.IsDisposed);
                     scan.Dispose();
                 }
+                // A payment the platform refuses, here for want of a login.
+                Scan refused = Pay(new Scan("", "3", "1001"), Ui.NewCode());
+                Assert.True(Ui.Get<TextBox>(refused, "Getcode").Enabled);
+                refused.Dispose();
             });
-            Assert.Equal(new[] { "请扫码二维码或者输入付款码", "请扫码正确二维码或者输入正确付款码", "付款失败或已取消付款,请重新扫码" }, shown);
+            Assert.Equal(new[] { "请扫码二维码或者输入付款码", "请扫码正确二维码或者输入正确付款码", "付款失败或已取消付款,请重新扫码", "请重新登录" }, shown);
         }
     }
 }
