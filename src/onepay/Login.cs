@@ -67,7 +67,7 @@ namespace onepay
                 {
                     new User().SaveConfigInfo(username, password);
                     Swept swept = new Swept(jo["data"]["thusertoken"].ToString(), jo["data"]["roleid"].ToString());
-                    swept.FormClosed += Login_FormClosed;
+                    swept.Disposed += Login_FormClosed;
                     swept.Show();
                     this.Hide();
                 }
@@ -86,7 +86,7 @@ namespace onepay
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Login_FormClosed(object sender, FormClosedEventArgs e)
+        private void Login_FormClosed(object sender, EventArgs e)
         {
             if (Application.OpenForms.Cast<Form>().All(f => f == sender || !f.Visible))
             {

@@ -167,7 +167,7 @@ namespace onepay
 			{
 				inputTextBox.Text += "0.";
 			}
-			else if (inputTextBox.Text.IndexOf(".") < 1)
+			else if (inputTextBox.Text.IndexOf(".") < 0)
 			{
 				inputTextBox.Text += ".";
 			}
@@ -210,6 +210,7 @@ namespace onepay
 			// The scan dialog can write a string back into the amount box.
 			scan.SendEvent += GetMessage;
 			scan.ShowDialog();
+			scan.Dispose();
 		}
 
 		public void GetMessage(string str)
@@ -274,24 +275,31 @@ namespace onepay
 
 		private void aalogin_Item_Click(object sender, EventArgs e)
 		{
+			// The login form is shown before this form closes. Cancelling in the exit question
+			// keeps this form and the cashier logged in.
+			Login login = new Login();
+			login.Show();
+			Close();
+			if (!IsDisposed)
+			{
+				login.Close();
+				return;
+			}
 			if (cashierid != "")
 			{
 				outlogin();
 			}
-			// The login form is shown before this form closes.
-			Login login = new Login();
-			login.Show();
-			Close();
 		}
 
 		private void out_Item_Click(object sender, EventArgs e)
 		{
-			if (cashierid != "")
+			new Login().Close();
+			Close();
+			// Cancelling in the exit question keeps the cashier logged in.
+			if (IsDisposed && cashierid != "")
 			{
 				outlogin();
 			}
-			new Login().Close();
-			Close();
 		}
 
 		private void outlogin()
@@ -421,8 +429,7 @@ namespace onepay
 		{
 			if (MessageBox.Show("是否确认退出程序？", "退出", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 			{
-				Dispose();
-				Close();
+				// The close goes on, and the form is disposed after it.
 			}
 			else
 			{

@@ -111,9 +111,9 @@ namespace onepay.Tests
                 Ui.Get<TextBox>(login, "txt_password").Text = "123456";
                 Ui.Call(login, "Btn_login_Click", null, null);
                 swept = Application.OpenForms.OfType<Swept>().Single();
-                Ui.Call(swept, "Close_Item_Click", null, null);
-                Assert.False(swept.IsDisposed);
                 Ui.Call(swept, "out_Item_Click", null, null);
+                Assert.False(swept.IsDisposed);
+                Ui.Call(swept, "Close_Item_Click", null, null);
                 Assert.True(swept.IsDisposed);
                 Application.DoEvents();
             }, DialogResult.Cancel, DialogResult.OK);
