@@ -14,7 +14,7 @@ namespace onepay
         }
         public string Post(string function, string reqbody, string thusertoken = null)
         {
-            string ReqTime = DateTime.Now.ToString("yyyyMMddhhmmss");
+            string ReqTime = DateTime.Now.ToString("yyyyMMddHHmmss");
             string sec = HttpPost(System.Configuration.ConfigurationManager.AppSettings["ApiUrl"], "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
 
 
@@ -33,8 +33,10 @@ namespace onepay
             request.Accept = "text/html, application/xhtml+xml, */*";
             request.ContentType = "application/x-www-form-urlencoded";
             request.ContentLength = postData.Length;
-            Stream outstream = request.GetRequestStream();
-            outstream.Write(postData, 0, postData.Length);
+            using (Stream outstream = request.GetRequestStream())
+            {
+                outstream.Write(postData, 0, postData.Length);
+            }
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(strEncoding)))
             {
