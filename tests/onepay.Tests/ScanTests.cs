@@ -80,7 +80,7 @@ namespace onepay.Tests
         }
 
         [Fact]
-        public void Rescan_hides_the_dialog_and_gives_the_cashier_window_back()
+        public void Rescan_stops_the_polling_hides_the_dialog_and_gives_the_cashier_window_back()
         {
             bool polling = true;
             var shown = Ui.Run(() =>
@@ -88,19 +88,14 @@ namespace onepay.Tests
                 Swept swept = new Swept(Ui.CashierToken(), "67");
                 swept.Show();
                 Ui.Get<TextBox>(swept, "inputTextBox").Text = "3";
-                Timer rescan = new Timer { Interval = 30 };
-                rescan.Tick += (s, e) => Application.OpenForms.OfType<Scan>().ToList().ForEach(scan =>
+                Ui.OnScan = scan =>
                 {
-                    rescan.Stop();
                     Ui.Get<TextBox>(scan, "Getcode").Text = Ui.NewCode();
                     Ui.Call(scan, "Getcode_KeyPress", null, new KeyPressEventArgs('\r'));
                     Ui.Call(scan, "Btn_cancel_Click", null, null);
                     polling = Ui.Get<Timer>(scan, "Timer1").Enabled;
-                });
-                rescan.Start();
-                Application.DoEvents(); // lets the test's own answering timer tick first
+                };
                 Ui.Call(swept, "keyenter_Click", null, null);
-                rescan.Dispose();
                 Assert.True(swept.Enabled);
                 swept.Dispose();
             });

@@ -29,6 +29,11 @@ namespace onepay.Tests
             return started;
         }
 
+        /// <summary>
+        /// Set by a test to work a scan dialog itself; Run answers it otherwise, and clears this.
+        /// </summary>
+        public static Action<Scan> OnScan;
+
         public static List<string> Run(Action body, params DialogResult[] answers)
         {
             GC.KeepAlive(server); // starts the stand-in platform on first use
@@ -42,6 +47,11 @@ namespace onepay.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        if (form is Scan && OnScan != null)
+                        {
+                            OnScan((Scan)form);
+                            continue;
+                        }
                         shown.Add(form is Scan ? "Scan" : Get<string>(form, "msgbox_text"));
                         form.DialogResult = answer.Count > 0 ? answer.Dequeue() : DialogResult.OK;
                     }
@@ -56,6 +66,7 @@ namespace onepay.Tests
                     error = ex;
                 }
                 closer.Dispose();
+                OnScan = null;
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
