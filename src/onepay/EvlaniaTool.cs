@@ -8,20 +8,14 @@ namespace onepay
     class EvlaniaTool
     {
         private string text_top = "付一下 桌面版 V1.0.3";
-        public string SetText
+        public string TitleText
         {
             get { return text_top; }
         }
         public string Post(string function, string reqbody, string thusertoken = null)
         {
             string ReqTime = DateTime.Now.ToString("yyyyMMddHHmmss");
-            string sec = HttpPost(System.Configuration.ConfigurationManager.AppSettings["ApiUrl"], "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
-
-
-            return sec;
-
-
-            
+            return HttpPost(System.Configuration.ConfigurationManager.AppSettings["ApiUrl"], "reqhead={\"Version\":\"2.0\",\"Function\":\"" + function + "\",\"ReqTime\":\"" + ReqTime + "\",\"ReqMsgId\":\"2881551a-6193-2bd3-a597-887b466d6826\",\"thusertoken\":\"" + thusertoken + "\"}&reqbody={" + reqbody + "}");
         }
 
         public  string HttpPost(string url, string strPostdata, string strEncoding = "utf-8")

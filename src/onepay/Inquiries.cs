@@ -25,7 +25,7 @@ namespace onepay
 
         private void Inquiries_Load(object sender, EventArgs e)
         {
-            this.Text = evlaniaTool.SetText;
+            this.Text = evlaniaTool.TitleText;
             //账单查询
             string act = "appdetail.querydetail";
             string qJson = "" + "\"_savetype\":\"collectionquery\"," + "\"cashierid\":\"" + cashid + "\"";

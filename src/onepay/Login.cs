@@ -27,7 +27,7 @@ namespace onepay
 
         private void Login_Load(object sender, EventArgs e)
         {
-            this.Text = evlaniaTool.SetText;
+            this.Text = evlaniaTool.TitleText;
             // 读取上次登录保存的用户名和密码
             if (File.Exists("config.xml"))
             {

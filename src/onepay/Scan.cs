@@ -71,7 +71,7 @@ namespace onepay
             // out and DrawToBitmap in PrintDocument1_PrintPage can still capture it.
             this.Panel_note.Left = -900;
             EvlaniaTool zc=new EvlaniaTool();
-            this.Text = zc.SetText;
+            this.Text = zc.TitleText;
         }
 
         private void Scan_KeyPress(object sender, KeyPressEventArgs e)

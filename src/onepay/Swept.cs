@@ -93,7 +93,7 @@ namespace onepay
 
 		private void Swept_Load(object sender, EventArgs e)
 		{
-			this.Text = new EvlaniaTool().SetText;
+			this.Text = new EvlaniaTool().TitleText;
 			// This load time is sent as logintime with every poll.
 			qdata = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			getindex();
