@@ -28,7 +28,7 @@ namespace onepay
             this.Text = evlaniaTool.TitleText;
             //账单查询
             string act = "appdetail.querydetail";
-            string qJson = "" + "\"_savetype\":\"collectionquery\"," + "\"cashierid\":\"" + cashid + "\"";
+            string qJson = "\"_savetype\":\"collectionquery\"," + "\"cashierid\":\"" + cashid + "\"";
             try
             {
                 string result = evlaniaTool.Post(act, qJson, token);

@@ -60,7 +60,7 @@ namespace onepay
             }
             try
             {
-                string lJson = "" + "\"username\":\"" + username + "\"," + "\"password\":\"" + password + "\"";
+                string lJson = "\"username\":\"" + username + "\"," + "\"password\":\"" + password + "\"";
                 string result = evlaniaTool.Post("applogin.action", lJson);
                 JObject jo = (JObject)JsonConvert.DeserializeObject(result);
                 if (Convert.ToBoolean(jo["rs"]))

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using SpeechLib;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -70,8 +69,7 @@ namespace onepay
             // Moves the receipt panel off the visible area instead of hiding it, so it stays laid
             // out and DrawToBitmap in PrintDocument1_PrintPage can still capture it.
             this.Panel_note.Left = -900;
-            EvlaniaTool zc=new EvlaniaTool();
-            this.Text = zc.TitleText;
+            this.Text = evlaniaTool.TitleText;
         }
 
         private void Scan_KeyPress(object sender, KeyPressEventArgs e)
@@ -89,17 +87,17 @@ namespace onepay
         /// <param name="e"></param>
         private void Getcode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Lets only digits and backspace (8) through to the text box. Enter (13) is also
-            // suppressed, but it is still handled below.
-            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+            // Lets only digits and backspace through to the text box. Enter is also suppressed,
+            // but it is still handled below.
+            if (!Char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
-            if (e.KeyChar == 13)
+            if (e.KeyChar == '\r')
             {
-                string Getcodes = Getcode.Text;
+                string code = Getcode.Text;
 
-                if (Getcodes == "")
+                if (code == "")
                 {
                     MessageBox.Show("请扫码二维码或者输入付款码");
                     Getcode.Focus();
@@ -109,7 +107,7 @@ namespace onepay
                     Getcode.Enabled = false;
                     this.label2.Text = "扫码成功，等待用户支付";
                     string paction = "payment.scavepayment.action";
-                    string pJson = "" + "\"paymentCode\":\"" + Getcodes + "\"," + "\"totalamount\":\"" + totalamount + "\"," + "\"cashierid\":\"" + cashid + "\"";
+                    string pJson = "\"paymentCode\":\"" + code + "\"," + "\"totalamount\":\"" + totalamount + "\"," + "\"cashierid\":\"" + cashid + "\"";
                     try
                     {
                         string result = evlaniaTool.Post(paction, pJson, token);
@@ -124,9 +122,9 @@ namespace onepay
                         }
                         else
                         {
-                            bool flag1 = Convert.ToBoolean(jo["rs"]);
+                            bool success = Convert.ToBoolean(jo["rs"]);
                             Console.WriteLine(jo);
-                            if (flag1)
+                            if (success)
                             {
                                 string merchantid = jo["data"]["merchantid"].ToString();
                                 string outtradeno = jo["data"]["outtradeno"].ToString();
@@ -134,11 +132,10 @@ namespace onepay
                                 string unitname = jo["data"]["unitname"].ToString();
                                 // Query reads these by index, so the order must stay merchantid,
                                 // outtradeno, threeouttradeno, unitname.
-                                List<string> languageList = new List<string> { merchantid, outtradeno, threeouttradeno, unitname };
                                 // Cleared first so values from an earlier sale are not left at
                                 // indexes 0 to 3.
                                 queryParaList.Clear();
-                                queryParaList.AddRange(languageList.ToArray());
+                                queryParaList.AddRange(new[] { merchantid, outtradeno, threeouttradeno, unitname });
                                 //查询
                                 Query(queryParaList);
                             }
@@ -176,14 +173,14 @@ namespace onepay
             string outtradeno = queryParaList[1].ToString();
             string threeouttradeno = queryParaList[2].ToString();
             string unitname = queryParaList[3].ToString();
-            string qJson = "" + "\"ctype\":\"queryOrder\"," + "\"merchantid\":\"" + merchantid + "\"," + "\"outtradeno\":\"" + outtradeno + "\"," + "\"threeouttradeno\":\"" + threeouttradeno + "\"";
+            string qJson = "\"ctype\":\"queryOrder\"," + "\"merchantid\":\"" + merchantid + "\"," + "\"outtradeno\":\"" + outtradeno + "\"," + "\"threeouttradeno\":\"" + threeouttradeno + "\"";
             Console.WriteLine(qJson);
             Console.WriteLine(token);
             string result = evlaniaTool.Post(paction, qJson, token);
             JObject jo = (JObject)JsonConvert.DeserializeObject(result);
-            bool flag1 = Convert.ToBoolean(jo["rs"]);
+            bool success = Convert.ToBoolean(jo["rs"]);
             string state = jo["data"]["state"].ToString();
-            if (flag1)
+            if (success)
             {
                 // State "2" means payment is still pending, "0" means it failed or was cancelled,
                 // and "1" means it was paid.
@@ -214,17 +211,17 @@ namespace onepay
                     //查询
                     string orderid = jo["data"]["orderid"].ToString();
                     string act = "appdetail.querydetail";
-                    string paraJson1 = "" + "\"_savetype\":\"collectionquery_detail\"," + "\"id\":\"" + orderid + "\"";
-                    string result1 = evlaniaTool.Post(act, paraJson1, token);
-                    JObject jos = (JObject)JsonConvert.DeserializeObject(result1);
-                    if (jos["data"]["channeltype"].ToString() == "WX")
+                    string detailJson = "\"_savetype\":\"collectionquery_detail\"," + "\"id\":\"" + orderid + "\"";
+                    string detailResult = evlaniaTool.Post(act, detailJson, token);
+                    JObject detail = (JObject)JsonConvert.DeserializeObject(detailResult);
+                    if (detail["data"]["channeltype"].ToString() == "WX")
                     {
                         // Appends to the designer prefix text. Each form instance reaches this
                         // branch only once, because the form closes afterwards.
                         print_type.Text = print_type.Text + "微信支付";
                         printtype = "微信";
                     }
-                    else if (jos["data"]["channeltype"].ToString() == "ALI")
+                    else if (detail["data"]["channeltype"].ToString() == "ALI")
                     {
                         print_type.Text = print_type.Text + "支付宝";
                         printtype = "支付宝";
@@ -236,19 +233,18 @@ namespace onepay
                         printtype = "";
                     }
                     // A djq_id of "0" means no voucher was used.
-                    if (jos["data"]["djq_id"].ToString() == "0")
+                    if (detail["data"]["djq_id"].ToString() == "0")
                     {
                         print_djq.Text = print_djq.Text + "0元";
                     }
                     else
                     {
-                        print_djq.Text = print_djq.Text + jos["data"]["djq_money"] + "元";
+                        print_djq.Text = print_djq.Text + detail["data"]["djq_money"] + "元";
                     }
 
-                    OperatingSystem OSInfo = Environment.OSVersion;
                     // Major version 6 or higher means Windows Vista or later. Speech runs only on
                     // those systems.
-                    if (OSInfo.Version.Major >= 6)  //大于Windows XP
+                    if (Environment.OSVersion.Version.Major >= 6)  //大于Windows XP
                     {
                         Speech(printtype);//进行语音播报
                     }
@@ -256,20 +252,19 @@ namespace onepay
                     // The amount comes from the constructor argument, not from the service
                     // response.
                     this.print_total.Text = print_total.Text + totalamount + "元";
-                    this.print_pytime.Text = jos["data"]["gmtpayment"].ToString();
-                    this.print_busr.Text = jos["data"]["busremarks"].ToString();
+                    this.print_pytime.Text = detail["data"]["gmtpayment"].ToString();
+                    this.print_busr.Text = detail["data"]["busremarks"].ToString();
                     this.print_three.Text = threeouttradeno;
                     // Downloads the order QR code synchronously on the UI thread, so the window
                     // waits until the download finishes.
-                    Image img_yizhi = Image.FromStream(WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["QrcodeUrl"] + orderid).GetResponse().GetResponseStream());
-                    this.pictureQc.Image = img_yizhi;
+                    this.pictureQc.Image = Image.FromStream(WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["QrcodeUrl"] + orderid).GetResponse().GetResponseStream());
                     PrintDocument pd = new PrintDocument();
-                    string deDefaultPrinter = pd.PrinterSettings.PrinterName;
+                    string defaultPrinter = pd.PrinterSettings.PrinterName;
                     // Prints only when the default printer name up to the first '-' is "GP" or
                     // "gp". For example, "GP-58" gives "GP". With any other default printer, the
                     // receipt is filled in but not printed.
-                    string[] printname = deDefaultPrinter.Split('-');
-                    if (printname[0].ToString() == "GP" || printname[0].ToString() == "gp")
+                    string[] printname = defaultPrinter.Split('-');
+                    if (printname[0] == "GP" || printname[0] == "gp")
                     {
                         Printer_note();
                     }
@@ -320,8 +315,7 @@ namespace onepay
             {
                 // StandardPrintController prints without the status dialog that PrintDocument
                 // shows by default.
-                PrintController printController = new StandardPrintController();
-                PrintDocument1.PrintController = printController;
+                PrintDocument1.PrintController = new StandardPrintController();
                 PrintDocument1.Print();
             }
             catch
