@@ -18,7 +18,7 @@ namespace onepay
 
 		public string cashierid;
 
-		public string qdata;
+		public string logintime;
 
 		private EvlaniaTool evlaniaTool = new EvlaniaTool();
 
@@ -62,7 +62,7 @@ namespace onepay
 
 		private ToolStripMenuItem query_Item;
 
-		private ToolStripMenuItem aalogin_Item;
+		private ToolStripMenuItem relogin_Item;
 
 		private ToolStripMenuItem out_Item;
 
@@ -93,9 +93,9 @@ namespace onepay
 
 		private void Swept_Load(object sender, EventArgs e)
 		{
-			this.Text = new EvlaniaTool().TitleText;
+			this.Text = evlaniaTool.TitleText;
 			// This load time is sent as logintime with every poll.
-			qdata = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			logintime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			getindex();
 			getcast();
 		}
@@ -273,7 +273,7 @@ namespace onepay
 			new Inquiries(thusertoken, cashierid).ShowDialog();
 		}
 
-		private void aalogin_Item_Click(object sender, EventArgs e)
+		private void relogin_Item_Click(object sender, EventArgs e)
 		{
 			// The login form is shown before this form closes. Cancelling in the exit question
 			// keeps this form and the cashier logged in.
@@ -325,20 +325,20 @@ namespace onepay
 		private void getindex()
 		{
 			string path = "appindex.action";
-			string text = "";
+			string param = "";
 			// Role 67 sends the cashier save type, and role 66 sends getnetbus. Any other role
 			// sends an empty parameter.
-			if (rid.ToString() == "67")
+			if (rid == "67")
 			{
-				text = "\"_savetype\":\"cashier\"";
+				param = "\"_savetype\":\"cashier\"";
 			}
-			else if (rid.ToString() == "66")
+			else if (rid == "66")
 			{
-				text = "\"_savetype\":\"getnetbus\"";
+				param = "\"_savetype\":\"getnetbus\"";
 			}
-			string s = evlaniaTool.Post(path, text, thusertoken);
-			JObject jObject = (JObject)JsonConvert.DeserializeObject(s);
-			if (rid.ToString() == "67")
+			string result = evlaniaTool.Post(path, param, thusertoken);
+			JObject jObject = (JObject)JsonConvert.DeserializeObject(result);
+			if (rid == "67")
 			{
 				// The cashier id is set only for role 67.
 				cashierid = jObject["data"]["cashierid"].ToString();
@@ -371,36 +371,35 @@ namespace onepay
 			// calls leave a running timer running.
 			timer1.Start();
 			string path = "fuyixia.pcbroadcast.query";
-			string mc_param = "\"_savetype\":\"getlist\",\"logintime\":\"" + qdata + "\",\"cashierid\":\"" + cashierid + "\"";
-			string s = evlaniaTool.Post(path, mc_param, thusertoken);
-			JObject jObject = (JObject)JsonConvert.DeserializeObject(s);
+			string mc_param = "\"_savetype\":\"getlist\",\"logintime\":\"" + logintime + "\",\"cashierid\":\"" + cashierid + "\"";
+			string result = evlaniaTool.Post(path, mc_param, thusertoken);
+			JObject jObject = (JObject)JsonConvert.DeserializeObject(result);
 			// When rs is false, nothing is played or marked.
 			if (Convert.ToBoolean(jObject["rs"]))
 			{
-				string text = jObject["data"]["content"].ToString();
-				string text2 = jObject["data"]["id"].ToString();
+				string content = jObject["data"]["content"].ToString();
+				string rowid = jObject["data"]["id"].ToString();
 				// Milliseconds since the 1970 epoch, measured against local midnight of that day.
 				// A value of 1500000000000 with order id A12 makes music\1500000000000A12.mp3, so
 				// each notice gets its own file.
-				long num = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalMilliseconds;
-				string text3 = num + jObject["data"]["orderid"].ToString();
-				string text4 = "music\\" + text3 + ".mp3";
-				new SpeechDemo().Tts(text, text4);
+				long milliseconds = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalMilliseconds;
+				string name = milliseconds + jObject["data"]["orderid"].ToString();
+				string file = "music\\" + name + ".mp3";
+				new SpeechDemo().Tts(content, file);
 				// The file is resolved against the application base directory, so the music folder
 				// must sit beside the executable.
-				string path2 = (AppDomain.CurrentDomain.SetupInformation.ApplicationBase ?? "") + text4;
-				axWindowsMediaPlayer1.URL = path2;
+				axWindowsMediaPlayer1.URL = (AppDomain.CurrentDomain.SetupInformation.ApplicationBase ?? "") + file;
 				// The notice is marked as played only after its audio has been queued. A failure
 				// before this line leaves the row unmarked.
-				clapi(text2);
+				markPlayed(rowid);
 			}
 		}
 
-		private void clapi(string rowid)
+		private void markPlayed(string rowid)
 		{
 			string path = "fuyixia.pcbroadcast.query";
 			string mc_param = "\"_savetype\":\"upstate\",\"rowid\":\"" + rowid + "\"";
-			string s = evlaniaTool.Post(path, mc_param, thusertoken);
+			evlaniaTool.Post(path, mc_param, thusertoken);
 		}
 
 		private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -485,7 +484,7 @@ namespace onepay
 			panel4 = new System.Windows.Forms.Panel();
 			menuStrip1 = new System.Windows.Forms.MenuStrip();
 			query_Item = new System.Windows.Forms.ToolStripMenuItem();
-			aalogin_Item = new System.Windows.Forms.ToolStripMenuItem();
+			relogin_Item = new System.Windows.Forms.ToolStripMenuItem();
 			Help_Item = new System.Windows.Forms.ToolStripMenuItem();
 			out_Item = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -713,7 +712,7 @@ namespace onepay
 			panel4.TabIndex = 1;
 			menuStrip1.BackColor = System.Drawing.Color.White;
 			menuStrip1.Dock = System.Windows.Forms.DockStyle.None;
-			menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { query_Item, aalogin_Item, Help_Item, out_Item });
+			menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { query_Item, relogin_Item, Help_Item, out_Item });
 			menuStrip1.Location = new System.Drawing.Point(470, 0);
 			menuStrip1.Name = "menuStrip1";
 			menuStrip1.Size = new System.Drawing.Size(232, 25);
@@ -723,10 +722,10 @@ namespace onepay
 			query_Item.Size = new System.Drawing.Size(68, 21);
 			query_Item.Text = "账单查询";
 			query_Item.Click += new System.EventHandler(query_Item_Click);
-			aalogin_Item.Name = "aalogin_Item";
-			aalogin_Item.Size = new System.Drawing.Size(68, 21);
-			aalogin_Item.Text = "重新登录";
-			aalogin_Item.Click += new System.EventHandler(aalogin_Item_Click);
+			relogin_Item.Name = "relogin_Item";
+			relogin_Item.Size = new System.Drawing.Size(68, 21);
+			relogin_Item.Text = "重新登录";
+			relogin_Item.Click += new System.EventHandler(relogin_Item_Click);
 			Help_Item.Name = "Help_Item";
 			Help_Item.Size = new System.Drawing.Size(44, 21);
 			Help_Item.Text = "帮助";
@@ -771,7 +770,7 @@ namespace onepay
 			KeyPreview = true;
 			MainMenuStrip = menuStrip1;
 			Name = "Swept";
-			base.Text = "付一下 桌面版 V1.0.1";
+			Text = "付一下 桌面版 V1.0.1";
 			FormClosing += new System.Windows.Forms.FormClosingEventHandler(Swept_FormClosing);
 			Load += new System.EventHandler(Swept_Load);
 			SizeChanged += new System.EventHandler(Swept_SizeChanged);

@@ -90,7 +90,7 @@ namespace onepay.Tests
             {
                 swept = new Swept(Ui.CashierToken(), "67");
                 swept.Show();
-                Ui.Call(swept, "aalogin_Item_Click", null, null);
+                Ui.Call(swept, "relogin_Item_Click", null, null);
                 login = Application.OpenForms.OfType<Login>().Single();
                 Assert.True(login.Visible);
                 login.Dispose();
